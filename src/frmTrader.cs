@@ -7,15 +7,12 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using MySQL;
-using MySQL.Types;
-using MySQL.Tables;
 
 namespace ArmaMySQL
 {
     public class frmTrader : Form
     {
-        TraderData td;
+        MySQL.TraderData td;
         IDictionary<string, TraderSQF> tSQF;
         int frmWidth, frmHeight;
         int instance;
@@ -41,7 +38,7 @@ namespace ArmaMySQL
 
         private void filleTreeView(TreeNode tn = null)
         {
-            td = new TraderData(instance);
+            td = new MySQL.TraderData(instance);
 
             tvTrader.Nodes.Clear();
 
@@ -72,7 +69,7 @@ namespace ArmaMySQL
 
         private void filleTreeView2(TreeNode tn = null)
         {
-            td = new TraderData(instance);
+            td = new MySQL.TraderData(instance);
 
             tvTrader.Nodes.Clear();
 
@@ -332,7 +329,7 @@ namespace ArmaMySQL
                     buy = new BuySellString(txtP1BuyCost.Text, txtP1Buy.Text, Convert.ToInt16(txtP1BuyType.Text));
                     sell = new BuySellString(txtP1SellCost.Text, txtP1Sell.Text, Convert.ToInt16(txtP1SellType.Text));
 
-                    MySQL.MySQL.execute(String.Format("update traders_data set `item` = '{0}',`qty` = '{1}',`buy` = '{2}',`Sell` = '{3}',`order` = '{4}',`tid` = '{5}',`afile` = '{6}' where `id` = '{7}'",
+                    MySQL.execute(String.Format("update traders_data set `item` = '{0}',`qty` = '{1}',`buy` = '{2}',`Sell` = '{3}',`order` = '{4}',`tid` = '{5}',`afile` = '{6}' where `id` = '{7}'",
                         sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text)));
 
                     Logger.Log(String.Format("update traders_data set `item` = '{0}',`qty` = '{1}',`buy` = '{2}',`Sell` = '{3}',`order` = '{4}',`tid` = '{5}',`afile` = '{6}' where `id` = '{7}'",
@@ -344,7 +341,7 @@ namespace ArmaMySQL
                     buy = new BuySellString(txtP1BuyCost.Text, txtP1Buy.Text, Convert.ToInt16(txtP1BuyType.Text));
                     sell = new BuySellString(txtP1SellCost.Text, txtP1Sell.Text, Convert.ToInt16(txtP1SellType.Text));
 
-                    MySQL.MySQL.execute(String.Format("INSERT INTO `traders_data`(`item`,`qty`,`buy`,`sell`,`order`,`tid`,`afile`)" +
+                    MySQL.execute(String.Format("INSERT INTO `traders_data`(`item`,`qty`,`buy`,`sell`,`order`,`tid`,`afile`)" +
                         "VALUES('{0}','{1}','{2}','{3}','{4}','{5}','{6}');",
                         sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text)));
 
@@ -354,7 +351,7 @@ namespace ArmaMySQL
                     filleTreeView2(tn);
                     break;
                 case 2: //delete
-                    MySQL.MySQL.execute(String.Format("delete from `traders_data` where id = '{0}'", sqlEscape(prams)));
+                    MySQL.execute(String.Format("delete from `traders_data` where id = '{0}'", sqlEscape(prams)));
                     Logger.Log(String.Format("delete from `traders_data` where id = '{0}'", sqlEscape(prams)));
                     filleTreeView2(tn);
                     break;

@@ -107,9 +107,9 @@ namespace ArmaMySQL
             ret.Add(string.Format("_this setPos [{0}, {1}, {2}];", WorldSpace.X, WorldSpace.Y, WorldSpace.Z));  //set position
             if (setVehicleInit != null)
             {
-                // The stored value already carries whatever readMission2 kept after its first
-                // space-quote, so no semicolon is added here.
-                ret.Add(string.Format("_this setVehicleInit {0}", setVehicleInit));
+                // The stored value is what readMission2 kept after the opening quote, ending in the
+                // closing quote, so the quote and the final semicolon are written back around it.
+                ret.Add(string.Format("_this setVehicleInit \"{0};", setVehicleInit));
             }
 
             if (setUnitAbility != -1)
@@ -144,11 +144,12 @@ namespace ArmaMySQL
 
 
         /// <summary>
-        /// Building a Mission straight away reads a script and writes the rebuilt script and editor
-        /// files through outPutMissionEntry2.
+        /// Building a Mission reads the script at path into lstME, then straight away writes the
+        /// rebuilt script and editor files through outPutMissionEntry2.
         /// </summary>
         public Mission(string path)
         {
+            lstME = readMission(path);
             outPutMissionEntry2();
         }
 
@@ -250,7 +251,7 @@ namespace ArmaMySQL
             {
                 
 
-                if(structures[i].StartsWith("_vehicle_") || (structures[i].StartsWith("_unit_")) && structures[i].EndsWith("= objNull;")) //indent start  
+                if((structures[i].StartsWith("_vehicle_") || structures[i].StartsWith("_unit_")) && structures[i].EndsWith("= objNull;")) //indent start  
                 {
                     MissionEntry2 newME = new MissionEntry2();
 
@@ -665,13 +666,13 @@ namespace ArmaMySQL
 
         /// <summary>
         /// Four passes over lstME write script blocks with the index continuing across passes. Z is
-        /// changed in place, and the added amount grows by 3.18 each pass. Totals above the
-        /// original are therefore 0, 3.18, 9.54 and 19.08, with gaps of 3.18, 6.36 and 9.54.
+        /// changed in place: 0 on the first pass and 3.18 on each later pass, so the totals above
+        /// the original are 0, 3.18, 6.36 and 9.54, and the copies stand 3.18 apart.
         /// </summary>
         public void ouPutMission()
         {
             List<string> oar = new List<string>();
-            oar = File.ReadAllLines("Header.sqf").ToList();
+            oar = File.ReadAllLines("Header.SQF").ToList();
 
             int index = 0;
             float z = 0;
@@ -684,7 +685,7 @@ namespace ArmaMySQL
                     oar.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, index));
                     index++;
                 }
-                z += 3.18f;
+                z = 3.18f;
             }
             oar.AddRange(File.ReadAllLines("Footer.SQF").ToList());
             File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", oar.ToArray());

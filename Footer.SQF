@@ -1,0 +1,3 @@
+processInitCommands;
+runInitScript;
+finishMissionInit;

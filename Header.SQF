@@ -1,0 +1,3 @@
+activateAddons [];
+activateMod [];
+initAmbientLife;
