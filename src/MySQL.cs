@@ -38,6 +38,10 @@ namespace ArmaMySQL
                 MessageBox.Show(string.Format("MySql:Execute Error {0}", e.ToString()));
                 return false;
             }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         private static bool execute(string query, MySqlParameter[] parameters)
@@ -55,6 +59,10 @@ namespace ArmaMySQL
             {
                 MessageBox.Show(string.Format("MySql:Execute Error {0}", e.ToString()));
                 return false;
+            }
+            finally
+            {
+                conn.Close();
             }
         }
 

@@ -47,6 +47,7 @@ namespace ArmaMySQL
                     }
 
                     r.Close();
+                    conn.Close();
 
                 }
                 catch (Exception e)
@@ -79,6 +80,7 @@ namespace ArmaMySQL
                     }
 
                     r.Close();
+                    conn.Close();
 
                 }
                 catch (Exception e)
@@ -113,6 +115,7 @@ namespace ArmaMySQL
                     }
 
                     r.Close();
+                    conn.Close();
 
                 }
                 catch (Exception e)
@@ -131,7 +134,7 @@ namespace ArmaMySQL
                 try
                 {
                     conn.Open();
-                    string sql = string.Format(string.Format("SELECT * FROM traders_data",MySQL.SqlHelper.GetTableName("TradersData")));
+                    string sql = string.Format(string.Format("SELECT * FROM {0}",MySQL.SqlHelper.GetTableName("TradersData")));
 
                     MySqlCommand cmd = new MySqlCommand(sql, conn);
                     MySqlDataReader r = cmd.ExecuteReader();
@@ -150,6 +153,7 @@ namespace ArmaMySQL
                     }
 
                     r.Close();
+                    conn.Close();
 
                 }
                 catch (Exception e)

@@ -72,6 +72,7 @@ namespace ArmaMySQL
                     }
 
                     r.Close();
+                    conn.Close();
 
                 }
                 catch (Exception e)
@@ -112,6 +113,7 @@ namespace ArmaMySQL
                     }
 
                     r.Close();
+                    conn.Close();
 
                 }
                 catch (Exception e)

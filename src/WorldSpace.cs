@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ArmaMySQL
@@ -20,7 +21,7 @@ namespace ArmaMySQL
 
         public string getString()
         {
-            return string.Format("[{0},[{1},{2},{3}]]", this.Dir, this.X, this.Y, this.Z);
+            return string.Format(CultureInfo.InvariantCulture, "[{0},[{1},{2},{3}]]", this.Dir, this.X, this.Y, this.Z);
         }
 
         public WorldSpace(string strWorldSpace)
@@ -30,10 +31,10 @@ namespace ArmaMySQL
                 strWorldSpace = strWorldSpace.Replace("[", "");
                 strWorldSpace = strWorldSpace.Replace("]", "");
 
-                this.Dir = float.Parse(strWorldSpace.Split(',')[0]);
-                this.X = float.Parse(strWorldSpace.Split(',')[1]);
-                this.Y = float.Parse(strWorldSpace.Split(',')[2]);
-                this.Z = float.Parse(strWorldSpace.Split(',')[3]);
+                this.Dir = float.Parse(strWorldSpace.Split(',')[0], CultureInfo.InvariantCulture);
+                this.X = float.Parse(strWorldSpace.Split(',')[1], CultureInfo.InvariantCulture);
+                this.Y = float.Parse(strWorldSpace.Split(',')[2], CultureInfo.InvariantCulture);
+                this.Z = float.Parse(strWorldSpace.Split(',')[3], CultureInfo.InvariantCulture);
             }
             catch (Exception e)
             {

@@ -197,7 +197,7 @@ namespace ArmaMySQL
             tv.SelectedNode = e.Node;
             if (e.Button == MouseButtons.Right)
             {
-                Point p = this.PointToScreen(new Point(e.X, e.Y));
+                Point p = tv.PointToScreen(new Point(e.X, e.Y));
                 String s = tv.SelectedNode.FullPath;
                 int refe = s.Split('\\').Count() - 1;
                 switch (refe)
@@ -229,7 +229,8 @@ namespace ArmaMySQL
                     break;
                 case "mnuCatAddItem":
                     clearText();
-                    Trader_Data td = getData(true);
+                    Trader_Data td = getData(true) ?? new Trader_Data(0, new ItemString("", 1), 0, null, null, 0,
+                        tSQF.Values.ToArray()[tvTrader.SelectedNode.Parent.Index].Catagory[tvTrader.SelectedNode.Index].Refrance, "");
                     txtP1Tid.Text = td.TID.ToString();
                     txtP1Stock.Text = "10";
                     txtP1Order.Text = "0";
@@ -317,11 +318,12 @@ namespace ArmaMySQL
         private void editDatabase(byte type, String prams = "")
         {
             TreeNode tn = tvTrader.SelectedNode;
-            int cat = tvTrader.SelectedNode.Parent.Index;
-            int item = tvTrader.SelectedNode.Index;
+            int cat = tvTrader.SelectedNode?.Parent.Index ?? -1;
+            int item = tvTrader.SelectedNode?.Index ?? -1;
 
             ItemString i;
             BuySellString buy, sell;
+            String table = MySQL.SqlHelper.GetTableName("TradersData");
             switch (type)
             {
                 case 0: //update
@@ -329,11 +331,11 @@ namespace ArmaMySQL
                     buy = new BuySellString(txtP1BuyCost.Text, txtP1Buy.Text, Convert.ToInt16(txtP1BuyType.Text));
                     sell = new BuySellString(txtP1SellCost.Text, txtP1Sell.Text, Convert.ToInt16(txtP1SellType.Text));
 
-                    MySQL.execute(String.Format("update traders_data set `item` = '{0}',`qty` = '{1}',`buy` = '{2}',`Sell` = '{3}',`order` = '{4}',`tid` = '{5}',`afile` = '{6}' where `id` = '{7}'",
-                        sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text)));
+                    MySQL.execute(String.Format("update {8} set `item` = '{0}',`qty` = '{1}',`buy` = '{2}',`Sell` = '{3}',`order` = '{4}',`tid` = '{5}',`afile` = '{6}' where `id` = '{7}'",
+                        sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text), table));
 
-                    Logger.Log(String.Format("update traders_data set `item` = '{0}',`qty` = '{1}',`buy` = '{2}',`Sell` = '{3}',`order` = '{4}',`tid` = '{5}',`afile` = '{6}' where `id` = '{7}'",
-                        sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text)));
+                    Logger.Log(String.Format("update {8} set `item` = '{0}',`qty` = '{1}',`buy` = '{2}',`Sell` = '{3}',`order` = '{4}',`tid` = '{5}',`afile` = '{6}' where `id` = '{7}'",
+                        sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text), table));
                     filleTreeView2(tn);
                     break;
                 case 1: //add
@@ -341,18 +343,18 @@ namespace ArmaMySQL
                     buy = new BuySellString(txtP1BuyCost.Text, txtP1Buy.Text, Convert.ToInt16(txtP1BuyType.Text));
                     sell = new BuySellString(txtP1SellCost.Text, txtP1Sell.Text, Convert.ToInt16(txtP1SellType.Text));
 
-                    MySQL.execute(String.Format("INSERT INTO `traders_data`(`item`,`qty`,`buy`,`sell`,`order`,`tid`,`afile`)" +
+                    MySQL.execute(String.Format("INSERT INTO `{8}`(`item`,`qty`,`buy`,`sell`,`order`,`tid`,`afile`)" +
                         "VALUES('{0}','{1}','{2}','{3}','{4}','{5}','{6}');",
-                        sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text)));
+                        sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text), table));
 
-                    Logger.Log(String.Format("INSERT INTO `traders_data`(`item`,`qty`,`buy`,`sell`,`order`,`tid`,`afile`)" +
+                    Logger.Log(String.Format("INSERT INTO `{8}`(`item`,`qty`,`buy`,`sell`,`order`,`tid`,`afile`)" +
                         "VALUES('{0}','{1}','{2}','{3}','{4}','{5}','{6}');",
-                        sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text)));
+                        sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text), table));
                     filleTreeView2(tn);
                     break;
                 case 2: //delete
-                    MySQL.execute(String.Format("delete from `traders_data` where id = '{0}'", sqlEscape(prams)));
-                    Logger.Log(String.Format("delete from `traders_data` where id = '{0}'", sqlEscape(prams)));
+                    MySQL.execute(String.Format("delete from `{1}` where id = '{0}'", sqlEscape(prams), table));
+                    Logger.Log(String.Format("delete from `{1}` where id = '{0}'", sqlEscape(prams), table));
                     filleTreeView2(tn);
                     break;
                 default:
@@ -381,6 +383,11 @@ namespace ArmaMySQL
             }
             else
             {
+                if (!testText())
+                {
+                    MessageBox.Show("Erro invalid value entered", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 diagResu = MessageBox.Show("Press ok to confirm update", "Update Item",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (diagResu == DialogResult.OK)
@@ -393,12 +400,13 @@ namespace ArmaMySQL
         private Boolean testText()
         {
             int i;
-            if (!int.TryParse(txtP1Type.Text, out i)) return false;
+            short s;
+            if (!short.TryParse(txtP1Type.Text, out s)) return false;
             if (!int.TryParse(txtP1Stock.Text, out i)) return false;
             if (!int.TryParse(txtP1BuyCost.Text, out i)) return false;
-            if (!int.TryParse(txtP1BuyType.Text, out i)) return false;
+            if (!short.TryParse(txtP1BuyType.Text, out s)) return false;
             if (!int.TryParse(txtP1SellCost.Text, out i)) return false;
-            if (!int.TryParse(txtP1SellType.Text, out i)) return false;
+            if (!short.TryParse(txtP1SellType.Text, out s)) return false;
             if (!int.TryParse(txtP1Order.Text, out i)) return false;
             if (!int.TryParse(txtP1Tid.Text, out i)) return false;
 

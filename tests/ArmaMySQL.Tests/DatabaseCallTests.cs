@@ -61,13 +61,29 @@ namespace ArmaMySQL.Tests
         }
 
         [Fact]
+        public void CallsReleaseTheirConnections()
+        {
+            Func<int> connected = () => Convert.ToInt32(Db.Scalar("select variable_value from information_schema.global_status where variable_name = 'THREADS_CONNECTED'"));
+            MySQL.TraderData td = new MySQL.TraderData(1);
+            int before = connected();
+            for (int n = 0; n < 5; n++)
+            {
+                MySQL.execute("update traders_data set qty = 1 where id = 1");
+                td.update(td.Data[0]);
+                new MySQL.TraderData(1);
+                new MySQL.UserData("100000001");
+            }
+            Assert.InRange(connected() - before, 0, 1);
+        }
+
+        [Fact]
         public void StringsRoundTripTheirGameFormat()
         {
             Assert.Equal("[\"M16A2\",1]", new ItemString("[\"M16A2\",1]").GetString());
             BuySellString b = new BuySellString("[2,\"ItemGoldBar\",1]");
             Assert.Equal("2/ItemGoldBar/1", b.QTY + "/" + b.ClassName + "/" + b.Type);
             Assert.Equal("[2,\"ItemGoldBar\",1]", b.GetString());
-            Assert.Equal("[90,[1.5,2,3]]", new WorldSpace("[90,[1.5,2,3]]").getString());
+            Priv.InCulture("de-DE", () => Assert.Equal("[90,[1.5,2,3]]", new WorldSpace("[90,[1.5,2,3]]").getString()));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -57,6 +58,15 @@ namespace ArmaMySQL.Tests
         {
             try { typeof(frmTrader).Assembly.GetType("ArmaMySQL.Program").GetMethod("Main", All).Invoke(null, new object[] { args }); }
             catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Runs action under the named culture, such as de-DE with its decimal comma.</summary>
+        public static void InCulture(string name, Action action)
+        {
+            CultureInfo old = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+            try { action(); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = old; }
         }
 
         /// <summary>Runs action, closing each message box it opens; returns the boxes' captions.</summary>

@@ -83,13 +83,33 @@ namespace ArmaMySQL.Tests
         }
 
         [Fact]
-        public void AddWithNonNumberShowsErrorAndInsertsNothing()
+        public void AddItemToEmptyCategoryTakesItsTid()
         {
+            Db.Scalar("delete from traders_data where tid = 12");
+            Priv.Call(form, "frmTrader_Load", form, EventArgs.Empty);
+            StartAdd();
+            Assert.Equal("12", Text("txtP1Tid"));
+            Priv.Call(form, "editDatabase", (byte)1, "");
+
+            Assert.Equal(new[] { "Makarov" }, Items(0, 1));
+        }
+
+        [Fact]
+        public void SaveWithBadNumberShowsErrorAndWritesNothing()
+        {
+            Action save = () => Priv.Call(form, "btnP1Save_Click", form, EventArgs.Empty);
             StartAdd();
             Set("txtP1Stock", "ten");
-            var boxes = Priv.ClosingBoxes(() => Priv.Call(form, "btnP1Save_Click", form, EventArgs.Empty));
+            var boxes = Priv.ClosingBoxes(save);
+            Set("txtP1Stock", "10");
+            Set("txtP1Type", "40000");
+            boxes.AddRange(Priv.ClosingBoxes(save));
+            Select(0, 1, 0);
+            Priv.Call(form, "TV_dblClick", tree, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Set("txtP1SellType", "x");
+            boxes.AddRange(Priv.ClosingBoxes(save));
 
-            Assert.Equal(new[] { "Error" }, boxes);
+            Assert.Equal(new[] { "Error", "Error", "Error" }, boxes);
             Assert.Equal(4L, Db.Scalar("select count(*) from traders_data"));
             Assert.False(File.Exists("log.txt"));
         }
@@ -106,6 +126,11 @@ namespace ArmaMySQL.Tests
             Assert.Equal("[\"M9SD\",1]", Db.Scalar("select item from traders_data where id = 3 and qty = 7 and tid = 12"));
             Assert.Contains("update traders_data", File.ReadAllText("log.txt"));
             Assert.Equal(new[] { "M9SD" }, Items(0, 1));
+
+            tree.SelectedNode = null;
+            Set("txtP1Stock", "6");
+            Priv.Call(form, "editDatabase", (byte)0, "");
+            Assert.Equal(6, Db.Scalar("select qty from traders_data where id = 3"));
         }
 
         [Fact]
@@ -119,6 +144,29 @@ namespace ArmaMySQL.Tests
             Assert.Equal(0L, Db.Scalar("select count(*) from traders_data where id = 1"));
             Assert.Contains("delete from `traders_data` where id = '1'", File.ReadAllText("log.txt"));
             Assert.Equal(new[] { "M4A1" }, Items(0, 0));
+        }
+
+        [Fact]
+        public void TraderDataTableFollowsConfig()
+        {
+            string ini = File.ReadAllText("config.ini");
+            Db.Scalar("drop table if exists traders_copy; create table traders_copy like traders_data; insert into traders_copy select * from traders_data where id <> 1");
+            try
+            {
+                File.WriteAllText("config.ini", ini.Replace("TradersData=traders_data", "TradersData=traders_copy"));
+                Priv.Call(form, "frmTrader_Load", form, EventArgs.Empty);
+                Assert.Equal(new[] { "M4A1" }, Items(0, 0));
+                Select(0, 0, 0);
+                Priv.Call(form, "editDatabase", (byte)2, "2");
+
+                Assert.Empty(Items(0, 0));
+                Assert.Equal(1L, Db.Scalar("select count(*) from traders_data where id = 2"));
+            }
+            finally
+            {
+                File.WriteAllText("config.ini", ini);
+                Db.Scalar("drop table traders_copy");
+            }
         }
     }
 }
