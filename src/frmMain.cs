@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 namespace ArmaMySQL
 {
@@ -37,7 +38,7 @@ namespace ArmaMySQL
                 obj.Worldspace.X = walltypes[i].X;
                 obj.Worldspace.Y = walltypes[i].Y;
                 obj.Worldspace.Z = walltypes[i].Z;
-                obj.Worldspace.Z += 2.9f * j;
+                obj.Worldspace.Z += 2.9f * (j / 8);
                 MySQL.execute(string.Format("update object_data set Worldspace = '{0}',Classname = 'WoodSmallWall_DZ' where ObjectID = {1}", obj.Worldspace.getString(), obj.ObjectID));
                 i++;
                 j++;
@@ -100,19 +101,19 @@ namespace ArmaMySQL
                 txtBiedi.AppendText("	objectType=\"vehicle\";\n");
                 txtBiedi.AppendText("	class Arguments\n");
                 txtBiedi.AppendText("	{\n");
-                txtBiedi.AppendText(string.Format("		POSITION=\"[{0},{1},{2}]\";\n", obj.Worldspace.X, obj.Worldspace.Y, obj.Worldspace.Z));
+                txtBiedi.AppendText(string.Format(CultureInfo.InvariantCulture, "		POSITION=\"[{0},{1},{2}]\";\n", obj.Worldspace.X, obj.Worldspace.Y, obj.Worldspace.Z));
                 txtBiedi.AppendText(string.Format("		TYPE=\"{0}\";\n", obj.Classname));
-                txtBiedi.AppendText(string.Format("		AZIMUT=\"{0}\";\n", obj.Worldspace.Dir));
-                txtBiedi.AppendText("		PARENT=\"\"\n");
+                txtBiedi.AppendText(string.Format(CultureInfo.InvariantCulture, "		AZIMUT=\"{0}\";\n", obj.Worldspace.Dir));
+                txtBiedi.AppendText("		PARENT=\"\";\n");
                 txtBiedi.AppendText("	};\n");
                 txtBiedi.AppendText("};\n");
                 txtSQF.AppendText(string.Format("_vehicle_{0} = objNull;\n", i));
                 txtSQF.AppendText("if (true) then\n");
                 txtSQF.AppendText("{\n");
-                txtSQF.AppendText(string.Format("  _this = createVehicle [\"{0}\", [{1}, {2}, {3}], [], 0, \"CAN_COLLIDE\"];\n", obj.Classname, obj.Worldspace.X, obj.Worldspace.Y, obj.Worldspace.Z));
+                txtSQF.AppendText(string.Format(CultureInfo.InvariantCulture, "  _this = createVehicle [\"{0}\", [{1}, {2}, {3}], [], 0, \"CAN_COLLIDE\"];\n", obj.Classname, obj.Worldspace.X, obj.Worldspace.Y, obj.Worldspace.Z));
                 txtSQF.AppendText(string.Format("  _vehicle_{0} = _this;\n",i));
-                txtSQF.AppendText(string.Format("  _this setDir {0};\n", obj.Worldspace.Dir));
-                txtSQF.AppendText(string.Format("  _this setPos [{0}, {1}, {2}];\n", obj.Worldspace.X, obj.Worldspace.Y, obj.Worldspace.Z));
+                txtSQF.AppendText(string.Format(CultureInfo.InvariantCulture, "  _this setDir {0};\n", obj.Worldspace.Dir));
+                txtSQF.AppendText(string.Format(CultureInfo.InvariantCulture, "  _this setPos [{0}, {1}, {2}];\n", obj.Worldspace.X, obj.Worldspace.Y, obj.Worldspace.Z));
                 txtSQF.AppendText("};\n");
                 i++;
             }
@@ -308,10 +309,10 @@ namespace ArmaMySQL
             L.Add(string.Format("\n_vehicle_{0} = objNull;", index));
             L.Add("if (true) then");
             L.Add("{");
-            L.Add(string.Format("  _this = createVehicle [\"{0}\", [{1}, {2}, {3}], [], 0, \"CAN_COLLIDE\"];", strclass, x, y, z));
+            L.Add(string.Format(CultureInfo.InvariantCulture, "  _this = createVehicle [\"{0}\", [{1}, {2}, {3}], [], 0, \"CAN_COLLIDE\"];", strclass, x, y, z));
             L.Add(string.Format("  _vehicle_{0} = _this;", index));
-            L.Add(string.Format("  _this setDir {0};", d));
-            L.Add(string.Format("  _this setPosATL [{0}, {1}, {2}];", x, y, z));
+            L.Add(string.Format(CultureInfo.InvariantCulture, "  _this setDir {0};", d));
+            L.Add(string.Format(CultureInfo.InvariantCulture, "  _this setPosATL [{0}, {1}, {2}];", x, y, z));
             L.Add("};");
             return L;
         }
@@ -324,10 +325,10 @@ namespace ArmaMySQL
             L.Add("	objectType=\"vehicle\";");
             L.Add("	class Arguments");
             L.Add("	{");
-            L.Add(string.Format("		POSITION=\"[{0},{1},{2}]\";", x, y, z));
+            L.Add(string.Format(CultureInfo.InvariantCulture, "		POSITION=\"[{0},{1},{2}]\";", x, y, z));
             L.Add(string.Format("		TYPE=\"{0}\";", strclass));
-            L.Add(string.Format("		AZIMUT=\"{0}\";", d));
-            L.Add("		PARENT=\"\"");
+            L.Add(string.Format(CultureInfo.InvariantCulture, "		AZIMUT=\"{0}\";", d));
+            L.Add("		PARENT=\"\";");
             L.Add("	};");
             L.Add("};");
             return L;
@@ -339,19 +340,19 @@ namespace ArmaMySQL
             txtBiedi.AppendText("	objectType=\"vehicle\";\n");
             txtBiedi.AppendText("	class Arguments\n");
             txtBiedi.AppendText("	{\n");
-            txtBiedi.AppendText(string.Format("		POSITION=\"[{0},{1},{2}]\";\n", x, y, z));
+            txtBiedi.AppendText(string.Format(CultureInfo.InvariantCulture, "		POSITION=\"[{0},{1},{2}]\";\n", x, y, z));
             txtBiedi.AppendText(string.Format("		TYPE=\"{0}\";\n", strclass));
-            txtBiedi.AppendText(string.Format("		AZIMUT=\"{0}\";\n", d));
-            txtBiedi.AppendText("		PARENT=\"\"\n");
+            txtBiedi.AppendText(string.Format(CultureInfo.InvariantCulture, "		AZIMUT=\"{0}\";\n", d));
+            txtBiedi.AppendText("		PARENT=\"\";\n");
             txtBiedi.AppendText("	};\n");
             txtBiedi.AppendText("};\n");
             txtSQF.AppendText(string.Format("_vehicle_{0} = objNull;\n", index));
             txtSQF.AppendText(" if (true) then\n");
             txtSQF.AppendText(" {\n");
-            txtSQF.AppendText(string.Format("   _this = createVehicle [\"{0}\", [{1}, {2}, {3}], [], 0, \"CAN_COLLIDE\"];\n", strclass, x, y, z));
+            txtSQF.AppendText(string.Format(CultureInfo.InvariantCulture, "   _this = createVehicle [\"{0}\", [{1}, {2}, {3}], [], 0, \"CAN_COLLIDE\"];\n", strclass, x, y, z));
             txtSQF.AppendText(string.Format("   _vehicle_{0} = _this;\n", index));
-            txtSQF.AppendText(string.Format("  _this setDir {0};\n", d));
-            txtSQF.AppendText(string.Format("   _this setPos [{0}, {1}, {2}];\n", x, y, z));
+            txtSQF.AppendText(string.Format(CultureInfo.InvariantCulture, "  _this setDir {0};\n", d));
+            txtSQF.AppendText(string.Format(CultureInfo.InvariantCulture, "   _this setPos [{0}, {1}, {2}];\n", x, y, z));
             txtSQF.AppendText(" };\n");
         }
         private void Invtest()
@@ -360,6 +361,7 @@ namespace ArmaMySQL
 
         private void frmMain_Load(object sender, EventArgs e)
         {
+            if (!File.Exists(@"C:\Users\Player\Documents\ArmA 2 Other Profiles\Player\missions\SahraniTraders.smd_sahrani_A2\mission.sqf")) return;
             string[] file = File.ReadAllLines(@"C:\Users\Player\Documents\ArmA 2 Other Profiles\Player\missions\SahraniTraders.smd_sahrani_A2\mission.sqf");
             List<string> lst = new List<string>();
             foreach(string l in file)

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO; 
+using System.Globalization;
 using MySql.Data.MySqlClient;
 
 namespace ArmaMySQL
@@ -89,22 +90,22 @@ namespace ArmaMySQL
             ret.Add("if (true) then\n{");
             if (!isUnit) //we are a vehicle
             {
-                ret.Add(string.Format("_this = createVehicle [\"{0}\", [{1},{2},{3}], [], 0, \"CAN_COLLIDE\"];", ClassName, WorldSpace.X, WorldSpace.Y, WorldSpace.Z));
+                ret.Add(string.Format(CultureInfo.InvariantCulture, "_this = createVehicle [\"{0}\", [{1},{2},{3}], [], 0, \"CAN_COLLIDE\"];", ClassName, WorldSpace.X, WorldSpace.Y, WorldSpace.Z));
             }
             else if (!isGrouped) //createUnit
             {
-                ret.Add(string.Format("_this = createUnit [\"{0}\", [{1},{2},{3}], [], 0, \"CAN_COLLIDE\"];", ClassName, WorldSpace.X, WorldSpace.Y, WorldSpace.Z));
+                ret.Add(string.Format(CultureInfo.InvariantCulture, "_this = createUnit [\"{0}\", [{1},{2},{3}], [], 0, \"CAN_COLLIDE\"];", ClassName, WorldSpace.X, WorldSpace.Y, WorldSpace.Z));
             }
             else //createUnit inside group
             {
                 // Example: GroupName "_group_1", ClassName "A" and position 1,2,3 give _this =
                 // _group_1 createUnit ["A", [1,2,3], [], 0, "CAN_COLLIDE"];
-                ret.Add(string.Format("_this = {0} createUnit [\"{1}\", [{2},{3},{4}], [], 0, \"CAN_COLLIDE\"];", GroupName, ClassName, WorldSpace.X, WorldSpace.Y, WorldSpace.Z));
+                ret.Add(string.Format(CultureInfo.InvariantCulture, "_this = {0} createUnit [\"{1}\", [{2},{3},{4}], [], 0, \"CAN_COLLIDE\"];", GroupName, ClassName, WorldSpace.X, WorldSpace.Y, WorldSpace.Z));
             }
 
             ret.Add(string.Format("{0} = _this;", localVehicleName)); //link to variable
-            ret.Add(string.Format("_this setDir {0};", WorldSpace.Dir)); //set direction
-            ret.Add(string.Format("_this setPos [{0}, {1}, {2}];", WorldSpace.X, WorldSpace.Y, WorldSpace.Z));  //set position
+            ret.Add(string.Format(CultureInfo.InvariantCulture, "_this setDir {0};", WorldSpace.Dir)); //set direction
+            ret.Add(string.Format(CultureInfo.InvariantCulture, "_this setPos [{0}, {1}, {2}];", WorldSpace.X, WorldSpace.Y, WorldSpace.Z));  //set position
             if (setVehicleInit != null)
             {
                 // The stored value is what readMission2 kept after the opening quote, ending in the
@@ -114,7 +115,7 @@ namespace ArmaMySQL
 
             if (setUnitAbility != -1)
             {
-                ret.Add(string.Format("_this setUnitAbility {0};", setUnitAbility));
+                ret.Add(string.Format(CultureInfo.InvariantCulture, "_this setUnitAbility {0};", setUnitAbility));
             }
 
             if (Additional != null)
@@ -256,9 +257,9 @@ namespace ArmaMySQL
                     MissionEntry2 newME = new MissionEntry2();
 
                     // An exception in the inner loop, such as a bad number or a block closing
-                    // without any position, drops the current entry. The outer loop then carries
-                    // on from the line where the exception happened. A block with no closing "};"
-                    // runs the index past the end, and that ends the read.
+                    // without any position, drops the current entry, and the rest of its lines up
+                    // to its closing "};" are skipped. A block with no closing "};" runs the index
+                    // past the end, and that ends the read.
                     try { while (true)
                     {
                             if (structures[i].Trim(' ').StartsWith("_this = createVehicle"))
@@ -275,19 +276,19 @@ namespace ArmaMySQL
 
                                 if (xyzSplit.Count() > 2) //we have atl -- add entry
                                 {
-                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0]), //x
-                                                                    Convert.ToSingle(xyzSplit[1]), //y --- overwrite setPos
-                                                                    Convert.ToSingle(xyzSplit[2]));  //z overwrite setPos
+                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0], CultureInfo.InvariantCulture), //x
+                                                                    Convert.ToSingle(xyzSplit[1], CultureInfo.InvariantCulture), //y --- overwrite setPos
+                                                                    Convert.ToSingle(xyzSplit[2], CultureInfo.InvariantCulture));  //z overwrite setPos
                                 }
                                 else //we only have XY parse
                                 {
                                     // With only X and Y given, Z is set to 0.001.
-                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0]), //x
-                                                                    Convert.ToSingle(xyzSplit[1]), //y --- overwrite setPos
+                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0], CultureInfo.InvariantCulture), //x
+                                                                    Convert.ToSingle(xyzSplit[1], CultureInfo.InvariantCulture), //y --- overwrite setPos
                                                                     0.001f);  //z overwrite setPos
                                 }
                             }
-                            else if (structures[i].Trim(' ').StartsWith("_this = _group_1"))
+                            else if (structures[i].Trim(' ').StartsWith("_this = _group_") || structures[i].Trim(' ').StartsWith("_this = createUnit"))
                             {
                                 // For "  _this = _group_1 createUnit [...]" the start is two
                                 // characters after '=' and the length runs to one past the next
@@ -304,18 +305,18 @@ namespace ArmaMySQL
                                 string[] xyzSplit = xyz.Trim(']', '[').Split(',');
 
                                 newME.isUnit = true;
-                                newME.isGrouped = true;
+                                newME.isGrouped = structures[i].Trim(' ').StartsWith("_this = _group_");
 
                                 if (xyzSplit.Count() > 2) //we have atl -- add entry
                                 {
-                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0]), //x
-                                                                    Convert.ToSingle(xyzSplit[1]), //y --- overwrite setPos
-                                                                    Convert.ToSingle(xyzSplit[2]));  //z overwrite setPos
+                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0], CultureInfo.InvariantCulture), //x
+                                                                    Convert.ToSingle(xyzSplit[1], CultureInfo.InvariantCulture), //y --- overwrite setPos
+                                                                    Convert.ToSingle(xyzSplit[2], CultureInfo.InvariantCulture));  //z overwrite setPos
                                 }
                                 else //we only have XY parse
                                 {
-                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0]), //x
-                                                                    Convert.ToSingle(xyzSplit[1]), //y --- overwrite setPos
+                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0], CultureInfo.InvariantCulture), //x
+                                                                    Convert.ToSingle(xyzSplit[1], CultureInfo.InvariantCulture), //y --- overwrite setPos
                                                                     0.001f);  //z overwrite setPos
                                 }
                             }
@@ -333,14 +334,14 @@ namespace ArmaMySQL
 
                                 if (xyzSplit.Count() > 2) //we have atl -- add entry
                                 {
-                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0]), //x
-                                                                    Convert.ToSingle(xyzSplit[1]), //y --- overwrite setPos
-                                                                    Convert.ToSingle(xyzSplit[2]));  //z overwrite setP
+                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0], CultureInfo.InvariantCulture), //x
+                                                                    Convert.ToSingle(xyzSplit[1], CultureInfo.InvariantCulture), //y --- overwrite setPos
+                                                                    Convert.ToSingle(xyzSplit[2], CultureInfo.InvariantCulture));  //z overwrite setP
                                 }
                                 else //we only have XY parse
                                 {
-                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0]), //x
-                                                                    Convert.ToSingle(xyzSplit[1]), //y --- overwrite setPos
+                                    newME.WorldSpace = new WorldSpace(0, Convert.ToSingle(xyzSplit[0], CultureInfo.InvariantCulture), //x
+                                                                    Convert.ToSingle(xyzSplit[1], CultureInfo.InvariantCulture), //y --- overwrite setPos
                                                                     0.001f);  //z overwrite setPos
                                 }
                             }
@@ -358,7 +359,7 @@ namespace ArmaMySQL
                         {
                             // The number follows the first "r ", which in "_this setDir 45;" is
                             // the one ending "setDir".
-                            newME.Direction = Convert.ToSingle(structures[i].Substring(structures[i].IndexOf("r ") + 2).Trim(';'));
+                            newME.Direction = Convert.ToSingle(structures[i].Substring(structures[i].IndexOf("r ") + 2).Trim(';'), CultureInfo.InvariantCulture);
                         }
 
                         else if(structures[i].Trim(' ').StartsWith("_this setVehicleInit"))
@@ -369,7 +370,7 @@ namespace ArmaMySQL
                         else if(structures[i].Trim(' ').StartsWith("_this setUnitAbility"))
                         {
                             // The number follows the first "y ", the end of "setUnitAbility".
-                            newME.setUnitAbility = Convert.ToSingle(structures[i].Substring(structures[i].IndexOf("y ") + 2).Trim(';'));
+                            newME.setUnitAbility = Convert.ToSingle(structures[i].Substring(structures[i].IndexOf("y ") + 2).Trim(';'), CultureInfo.InvariantCulture);
                         }
                             else if (structures[i].Trim(' ').StartsWith("_this allowDammage"))
                             {
@@ -396,6 +397,7 @@ namespace ArmaMySQL
                     }
                 catch
                 {
+                    while (i < structures.Length - 1 && !structures[i].StartsWith("};")) i++;
                     }
                 }
                 else if (structures[i] != "" && structures[i] != "processInitCommands;" && structures[i] != "runInitScript;" && structures[i] != "finishMissionInit;")
@@ -721,10 +723,10 @@ namespace ArmaMySQL
             lines.Add(string.Format("\n_vehicle_{0} = objNull;", index));
             lines.Add("if (true) then");
             lines.Add("{");
-            lines.Add(string.Format("  _this = createVehicle [\"{0}\", [{1}, {2}, {3}], [], 0, \"CAN_COLLIDE\"];", strclass, x, y, z));
+            lines.Add(string.Format(CultureInfo.InvariantCulture, "  _this = createVehicle [\"{0}\", [{1}, {2}, {3}], [], 0, \"CAN_COLLIDE\"];", strclass, x, y, z));
             lines.Add(string.Format("  _vehicle_{0} = _this;", index));
-            lines.Add(string.Format("  _this setDir {0};", d));
-            lines.Add(string.Format("  _this setPosATL [{0}, {1}, {2}];", x, y, z));
+            lines.Add(string.Format(CultureInfo.InvariantCulture, "  _this setDir {0};", d));
+            lines.Add(string.Format(CultureInfo.InvariantCulture, "  _this setPosATL [{0}, {1}, {2}];", x, y, z));
             lines.Add("};");
 
 
@@ -748,10 +750,10 @@ namespace ArmaMySQL
             lines.Add("\t{");
             // The position is one quoted string in the form "[x,y,z]", with no spaces after the
             // commas.
-            lines.Add(string.Format("\t\tPOSITION=\"[{0},{1},{2}]\";", x, y, z));
+            lines.Add(string.Format(CultureInfo.InvariantCulture, "\t\tPOSITION=\"[{0},{1},{2}]\";", x, y, z));
             lines.Add(string.Format("\t\tTYPE=\"{0}\";", strclass));
-            lines.Add(string.Format("\t\tAZIMUT=\"{0}\";", d));
-            lines.Add("\t\tPARENT=\"\"");
+            lines.Add(string.Format(CultureInfo.InvariantCulture, "\t\tAZIMUT=\"{0}\";", d));
+            lines.Add("\t\tPARENT=\"\";");
             lines.Add("\t};");
             lines.Add("};");
 

@@ -28,6 +28,10 @@ namespace ArmaMySQL.Tests
                 "  _this = _group_1 createUnit [\"CDF_MG_DZ\", [6115.82,5368.58,0], [], 0, \"CAN_COLLIDE\"];",
                 "  _unit_1 = _this;", "  _this setDir 90;", "  _this setVehicleInit \"this allowDammage false;\";",
                 "  _this setUnitAbility 0.6;", "  _this allowDammage false;", "};",
+                "_unit_2 = objNull;", "if (true) then", "{",
+                "  _this = _group_2 createUnit [\"CDF_Soldier\", [10,20,0], [], 0, \"CAN_COLLIDE\"];", "  _unit_2 = _this;", "};",
+                "_unit_3 = objNull;", "if (true) then", "{",
+                "  _this = createUnit [\"CDF_Medic\", [30,40,0], [], 0, \"CAN_COLLIDE\"];", "  _unit_3 = _this;", "};",
                 "processInitCommands;", "runInitScript;", "finishMissionInit;" });
         }
 
@@ -61,13 +65,40 @@ namespace ArmaMySQL.Tests
         }
 
         [Fact]
+        public void MiscHotelWallsRiseOneStepPerRingOfEight()
+        {
+            Db.Scalar("insert into object_data select 100 + seq, 2000 + seq, 1, 'WoodSmallWall_DZ', now(), 356, '[0,[0,0,0]]', '[[],[]]', '[]', 0, 0 from seq_1_to_9");
+            using (frmMain f = new frmMain())
+                Priv.InCulture("de-DE", () => Priv.Call(f, "BuildHotelWalls"));
+
+            Func<int, object> ws = id => Db.Scalar("select Worldspace from object_data where ObjectID = " + id);
+            Assert.Equal("[229.83,[6833.23,2457.9,0.285]]", ws(101));
+            Assert.Equal("[94.901,[6823.78,2454.85,0.285]]", ws(108));
+            Assert.Equal("[229.83,[6833.23,2457.9,3.185]]", ws(109));
+        }
+
+        [Fact]
+        public void MiscWallScriptWritesDecimalPoints()
+        {
+            using (frmMain f = new frmMain())
+                Priv.InCulture("de-DE", () => Priv.Call(f, "buildWallsThenStairsAndFloors"));
+
+            string[] sqf = File.ReadAllLines(Wall + "mission.sqf");
+            Assert.Contains("  _this setDir 229.83;", sqf);
+            Assert.Contains("  _this setPosATL [6833.23, 2457.9, 0];", sqf);
+        }
+
+        [Fact]
         public void MissionRebuildsEpochScriptAndEditorFile()
         {
-            Priv.Main("mission", Epoch);
+            Priv.InCulture("de-DE", () => Priv.Main("mission", Epoch));
 
             string[] sqf = File.ReadAllLines(Tester + @"maptest.smd_sahrani_A2\test\mission.sqf");
             Assert.Equal(new[] { "activateAddons [];", "_vehicle_9 setFuel 0;", "_vehicle_1 = objNull;" }, sqf.Take(3));
+            Assert.Contains("_this = createVehicle [\"Land_Shed\", [100.5,200.25,0.5], [], 0, \"CAN_COLLIDE\"];", sqf);
             Assert.Contains("_this = _group_1 createUnit [\"CDF_MG_DZ\", [6115.82,5368.58,0], [], 0, \"CAN_COLLIDE\"];", sqf);
+            Assert.Contains("_this = _group_2 createUnit [\"CDF_Soldier\", [10,20,0], [], 0, \"CAN_COLLIDE\"];", sqf);
+            Assert.Contains("_this = createUnit [\"CDF_Medic\", [30,40,0], [], 0, \"CAN_COLLIDE\"];", sqf);
             Assert.Contains("_this setVehicleInit \"this allowDammage false;\";", sqf);
             Assert.Contains("_this setUnitAbility 0.6;", sqf);
             Assert.Contains("_this allowDammage false;", sqf);
