@@ -366,15 +366,14 @@ namespace ArmaMySQL
         private void btnP1Save_Click(object sender, EventArgs e)
         {
             DialogResult diagResu;
+            if (!testText())
+            {
+                MessageBox.Show("Erro invalid value entered", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (btnP1Save.Text == "Add")
             {
-                if (!testText())
-                {
-                    MessageBox.Show("Erro invalid value entered", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
-                else
-                    diagResu = MessageBox.Show("Press ok to confirm adding new item to database", "Add",
+                diagResu = MessageBox.Show("Press ok to confirm adding new item to database", "Add",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (diagResu == DialogResult.OK)
                 {
@@ -383,11 +382,6 @@ namespace ArmaMySQL
             }
             else
             {
-                if (!testText())
-                {
-                    MessageBox.Show("Erro invalid value entered", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
                 diagResu = MessageBox.Show("Press ok to confirm update", "Update Item",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (diagResu == DialogResult.OK)
