@@ -30,7 +30,7 @@ namespace ArmaMySQL
                 try
                 {
                     conn.Open();
-                    string sql = string.Format(string.Format("SELECT * FROM {0} where instance = {1}", MySQL.SqlHelper.GetTableName("serverTraders"),instance));
+                    string sql = string.Format("SELECT * FROM {0} where instance = {1}", MySQL.SqlHelper.GetTableName("serverTraders"),instance);
 
                     MySqlCommand cmd = new MySqlCommand(sql, conn);
                     MySqlDataReader r = cmd.ExecuteReader();
@@ -66,7 +66,7 @@ namespace ArmaMySQL
                 try
                 {
                     conn.Open();
-                    string sql = string.Format(string.Format("SELECT * FROM {0}",MySQL.SqlHelper.GetTableName("TradertIDs")));
+                    string sql = string.Format("SELECT * FROM {0}", MySQL.SqlHelper.GetTableName("TradertIDs"));
 
                     MySqlCommand cmd = new MySqlCommand(sql, conn);
                     MySqlDataReader r = cmd.ExecuteReader();
@@ -74,9 +74,9 @@ namespace ArmaMySQL
                     {
                         int ID = (int)r[0];
                         string Name = (string)r[1];
-                        int Trader_ = (int)r[2];
+                        int Trader = (int)r[2];
 
-                        tmpData.Add(new Trader_tIDs(ID, Name, Trader_));
+                        tmpData.Add(new Trader_tIDs(ID, Name, Trader));
                     }
 
                     r.Close();
@@ -99,7 +99,7 @@ namespace ArmaMySQL
                 try
                 {
                     conn.Open();
-                    string sql = string.Format(string.Format("SELECT * FROM {0}", MySQL.SqlHelper.GetTableName("traderItems")));
+                    string sql = string.Format("SELECT * FROM {0}", MySQL.SqlHelper.GetTableName("traderItems"));
 
                     MySqlCommand cmd = new MySqlCommand(sql, conn);
                     MySqlDataReader r = cmd.ExecuteReader();
@@ -134,7 +134,7 @@ namespace ArmaMySQL
                 try
                 {
                     conn.Open();
-                    string sql = string.Format(string.Format("SELECT * FROM {0}",MySQL.SqlHelper.GetTableName("TradersData")));
+                    string sql = string.Format("SELECT * FROM {0}", MySQL.SqlHelper.GetTableName("TradersData"));
 
                     MySqlCommand cmd = new MySqlCommand(sql, conn);
                     MySqlDataReader r = cmd.ExecuteReader();

@@ -12,7 +12,7 @@ namespace ArmaMySQL
             public UserData(string playerUID, uint charID = 0)
             {
                 this.cData = getCharData(playerUID);
-                this.oData = new List<ArmaMySQL.ObjectData>();
+                this.oData = new List<ObjectData>();
                 if (charID != 0)
                 {
                     this.oData = getObjectData(charID);
