@@ -33,10 +33,10 @@ namespace ArmaMySQL
             tSQF = readTraderSQF(key.getKey("[CONFIG]", "TraderSQF"));
             instance = Convert.ToInt32(key.getKey("[CONFIG]", "Instance"));
 
-            filleTreeView2();
+            fillTreeFromMenus();
         }
 
-        private void filleTreeView(TreeNode tn = null)
+        private void fillTreeFromTraders(TreeNode tn = null)
         {
             td = new MySQL.TraderData(instance);
 
@@ -67,7 +67,7 @@ namespace ArmaMySQL
             }
         }
 
-        private void filleTreeView2(TreeNode tn = null)
+        private void fillTreeFromMenus(TreeNode tn = null)
         {
             td = new MySQL.TraderData(instance);
 
@@ -174,14 +174,14 @@ namespace ArmaMySQL
             if (tv.SelectedNode == null) return;
 
             String s = tv.SelectedNode.FullPath;
-            int refe = s.Split('\\').Count() - 1;
-            if (refe > 1)
+            int depth = s.Split('\\').Count() - 1;
+            if (depth > 1)
             {
                 DisplayItem(tv);
 
                 ResizeForm(1);
             }
-            else if (refe > -1)
+            else if (depth > -1)
             {
                 ResizeForm(0);
             }
@@ -199,8 +199,8 @@ namespace ArmaMySQL
             {
                 Point p = tv.PointToScreen(new Point(e.X, e.Y));
                 String s = tv.SelectedNode.FullPath;
-                int refe = s.Split('\\').Count() - 1;
-                switch (refe)
+                int depth = s.Split('\\').Count() - 1;
+                switch (depth)
                 {
                     case 0:
                         break;
@@ -229,15 +229,15 @@ namespace ArmaMySQL
                     break;
                 case "mnuCatAddItem":
                     clearText();
-                    Trader_Data td = getData(true) ?? new Trader_Data(0, new ItemString("", 1), 0, null, null, 0,
+                    Trader_Data first = getData(true) ?? new Trader_Data(0, new ItemString("", 1), 0, null, null, 0,
                         tSQF.Values.ToArray()[tvTrader.SelectedNode.Parent.Index].Catagory[tvTrader.SelectedNode.Index].Refrance, "");
-                    txtP1Tid.Text = td.TID.ToString();
+                    txtP1Tid.Text = first.TID.ToString();
                     txtP1Stock.Text = "10";
                     txtP1Order.Text = "0";
                     txtP1BuyType.Text = "1";
                     txtP1SellType.Text = "1";
-                    txtP1Afile.Text = td.Afile;
-                    txtP1Type.Text = td.Item.Type.ToString();
+                    txtP1Afile.Text = first.Afile;
+                    txtP1Type.Text = first.Item.Type.ToString();
 
                     lblIdx.Hide();
                     txtP1Index.Hide();
@@ -264,10 +264,6 @@ namespace ArmaMySQL
 
         private void DisplayItem(TreeView tv)
         {
-            int trader = tv.SelectedNode.Parent.Parent.Index;
-            int cat = tv.SelectedNode.Parent.Index;
-            int item = tv.SelectedNode.Index;
-
             Trader_Data t_d = getData();
 
             txtP1Index.Text = t_d.ID.ToString();
@@ -315,11 +311,9 @@ namespace ArmaMySQL
             return MySql.Data.MySqlClient.MySqlHelper.EscapeString(value ?? "");
         }
 
-        private void editDatabase(byte type, String prams = "")
+        private void editDatabase(byte type, String id = "")
         {
             TreeNode tn = tvTrader.SelectedNode;
-            int cat = tvTrader.SelectedNode?.Parent.Index ?? -1;
-            int item = tvTrader.SelectedNode?.Index ?? -1;
 
             ItemString i;
             BuySellString buy, sell;
@@ -336,7 +330,7 @@ namespace ArmaMySQL
 
                     Logger.Log(String.Format("update {8} set `item` = '{0}',`qty` = '{1}',`buy` = '{2}',`Sell` = '{3}',`order` = '{4}',`tid` = '{5}',`afile` = '{6}' where `id` = '{7}'",
                         sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text), table));
-                    filleTreeView2(tn);
+                    fillTreeFromMenus(tn);
                     break;
                 case 1: //add
                     i = new ItemString(txtP1Item.Text, Convert.ToInt16(txtP1Type.Text));
@@ -350,12 +344,12 @@ namespace ArmaMySQL
                     Logger.Log(String.Format("INSERT INTO `{8}`(`item`,`qty`,`buy`,`sell`,`order`,`tid`,`afile`)" +
                         "VALUES('{0}','{1}','{2}','{3}','{4}','{5}','{6}');",
                         sqlEscape(i.GetString()), sqlEscape(txtP1Stock.Text), sqlEscape(buy.GetString()), sqlEscape(sell.GetString()), sqlEscape(txtP1Order.Text), sqlEscape(txtP1Tid.Text), sqlEscape(txtP1Afile.Text), sqlEscape(txtP1Index.Text), table));
-                    filleTreeView2(tn);
+                    fillTreeFromMenus(tn);
                     break;
                 case 2: //delete
-                    MySQL.execute(String.Format("delete from `{1}` where id = '{0}'", sqlEscape(prams), table));
-                    Logger.Log(String.Format("delete from `{1}` where id = '{0}'", sqlEscape(prams), table));
-                    filleTreeView2(tn);
+                    MySQL.execute(String.Format("delete from `{1}` where id = '{0}'", sqlEscape(id), table));
+                    Logger.Log(String.Format("delete from `{1}` where id = '{0}'", sqlEscape(id), table));
+                    fillTreeFromMenus(tn);
                     break;
                 default:
                     break;
@@ -435,22 +429,22 @@ namespace ArmaMySQL
              * [2] item
              */
 
-            int TR_cat, TR_cat_item, TR_item;
+            int traderIndex, catIndex, itemIndex;
 
             if (getFirstInRef)
             {
-                TR_cat = tvTrader.SelectedNode.Parent.Index;
-                TR_cat_item = tvTrader.SelectedNode.Index;
-                TR_item = 0;
+                traderIndex = tvTrader.SelectedNode.Parent.Index;
+                catIndex = tvTrader.SelectedNode.Index;
+                itemIndex = 0;
             }
             else
             {
-                TR_cat = tvTrader.SelectedNode.Parent.Parent.Index;
-                TR_cat_item = tvTrader.SelectedNode.Parent.Index;
-                TR_item = tvTrader.SelectedNode.Index;
+                traderIndex = tvTrader.SelectedNode.Parent.Parent.Index;
+                catIndex = tvTrader.SelectedNode.Parent.Index;
+                itemIndex = tvTrader.SelectedNode.Index;
             }
 
-            TraderSQF tsqf = tSQF.Values.ToArray()[TR_cat];
+            TraderSQF tsqf = tSQF.Values.ToArray()[traderIndex];
 
             if (tsqf != null)
             {
@@ -460,9 +454,9 @@ namespace ArmaMySQL
                 int j = 0;
                 foreach (Trader_Data i in td.Data)
                 {
-                    if (i.TID == tsqf.Catagory[TR_cat_item].Refrance)
+                    if (i.TID == tsqf.Catagory[catIndex].Refrance)
                     {
-                        if (j == TR_item)
+                        if (j == itemIndex)
                         {
                             return i;
                         }
