@@ -74,7 +74,7 @@ namespace ArmaMySQL
             setVehicleInit = null;
             setUnitAbility = -1;
             SetPos = null;
-            Additional = (null);
+            Additional = null;
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace ArmaMySQL
 
             if (Additional != null)
             {
-                ret.Add((Additional));
+                ret.Add(Additional);
             }
 
             ret.Add("};\n");
@@ -175,9 +175,7 @@ namespace ArmaMySQL
 
                     // Three steps from the name line reach the create line, past "if (true) then"
                     // and "{".
-                    i++;
-                    i++;
-                    i++;
+                    i += 3;
 
 
                     // The class name is the text between the first two double quotes of the create
@@ -188,14 +186,13 @@ namespace ArmaMySQL
    
 
                     // Two more steps skip the link line and reach the setDir line.
-                    i++;
-                    i++;
+                    i += 2;
 
                         if (structures[i].StartsWith("  _this setDir"))
                         {
                             // For "  _this setDir 45;" the text from the first 'r' is "r 45;", and
                             // the trims leave "45".
-                            string xNum = structures[i].Substring(structures[i].IndexOf('r')).TrimEnd(';').TrimStart('r',' ');
+                            string dirNum = structures[i].Substring(structures[i].IndexOf('r')).TrimEnd(';').TrimStart('r',' ');
 
                             i++;
                             string posNum = "";
@@ -214,7 +211,7 @@ namespace ArmaMySQL
 
                             // The WorldSpace is built from a string of the form [45,[1, 2, 3]],
                             // with the direction first and the bracketed position second.
-                            entryList.Add(new MissionEntry(new WorldSpace(string.Format("[{0},{1}]", xNum, posNum)), className));
+                            entryList.Add(new MissionEntry(new WorldSpace(string.Format("[{0},{1}]", dirNum, posNum)), className));
                         }
                         else
                         {
@@ -376,7 +373,7 @@ namespace ArmaMySQL
                             {
                                 // Only one such line is kept; a second allowDammage line in the
                                 // same block replaces the first.
-                                newME.Additional = (structures[i].Trim(' '));
+                                newME.Additional = structures[i].Trim(' ');
 
                             }
 
@@ -419,36 +416,34 @@ namespace ArmaMySQL
         /// </summary>
         public void outPutMissionEntry2()
         {
-            List<string> begin = new List<string>();
+            List<string> sqf = new List<string>();
 
 
-            // Despite its name, end collects the editor file, starting with the header, and begin
-            // collects the script.
-            List<string> end = new List<string>(File.ReadAllLines("Header.biedi"));
+            List<string> biedi = new List<string>(File.ReadAllLines("Header.biedi"));
 
 
 
 
 
 
-            List<string> begin2;
-            List<MissionEntry2> Me2s = readMission2(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\maptest.smd_sahrani_A2\epoch\mission.sqf", out begin2);
+            List<string> additional;
+            List<MissionEntry2> Me2s = readMission2(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\maptest.smd_sahrani_A2\epoch\mission.sqf", out additional);
 
 
 
-            begin.AddRange(begin2);
+            sqf.AddRange(additional);
 
             int i = 0;
                 foreach(MissionEntry2 me2 in Me2s)
                 {
-                    begin.AddRange(me2.GenerateEntry());
-                    end.AddRange(getB(me2.ClassName, me2.WorldSpace.Dir, me2.WorldSpace.X, me2.WorldSpace.Y, me2.WorldSpace.Z, i));
+                    sqf.AddRange(me2.GenerateEntry());
+                    biedi.AddRange(getB(me2.ClassName, me2.WorldSpace.Dir, me2.WorldSpace.X, me2.WorldSpace.Y, me2.WorldSpace.Z, i));
                     i++;
                 }
 
 
-            File.WriteAllLines(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\maptest.smd_sahrani_A2\test\mission.sqf", begin.ToArray());
-            File.WriteAllLines(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\maptest.smd_sahrani_A2\test\mission.biedi", end.ToArray());
+            File.WriteAllLines(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\maptest.smd_sahrani_A2\test\mission.sqf", sqf.ToArray());
+            File.WriteAllLines(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\maptest.smd_sahrani_A2\test\mission.biedi", biedi.ToArray());
         }
 
 
@@ -456,9 +451,9 @@ namespace ArmaMySQL
 
         public void DoorsToDB()
         {
-            string path1 = @"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\offset.sqf";
+            string path = @"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\offset.sqf";
             // Reads the shifted layout that offsetLocation writes.
-            List<MissionEntry> allDoors = readMission(path1); //read all doors 
+            List<MissionEntry> allDoors = readMission(path); //read all doors 
 
             // The loaded user's objects in oData are paired in order with the door entries below.
             MySQL.UserData uData = new MySQL.UserData("100000001", 423); //userdata
@@ -466,21 +461,21 @@ namespace ArmaMySQL
             // update. oData must hold at least as many objects as there are matching doors, or
             // indexing it throws.
             int j=0;
-            foreach (MissionEntry doorz in allDoors)
+            foreach (MissionEntry door in allDoors)
             {
-                if (doorz.className == "WoodSmallWallDoor_DZ")
+                if (door.className == "WoodSmallWallDoor_DZ")
                 {
                     // The worldspace string goes through MySqlHelper.EscapeString before it is put
                     // into the statement, which is then passed to MySQL.execute. The small door
                     // type is stored under its Land_ class name.
                     MySQL.execute(string.Format("update object_data set Worldspace = '{0}',Classname = 'Land_DZE_WoodDoor' where ObjectID = {1}", 
-                        MySqlHelper.EscapeString(doorz.worldSpace.getString()), uData.oData[j].ObjectID));
+                        MySqlHelper.EscapeString(door.worldSpace.getString()), uData.oData[j].ObjectID));
                     j++;
                 }
-                else if (doorz.className == "WoodLargeWallDoor_DZ")
+                else if (door.className == "WoodLargeWallDoor_DZ")
                 {
                     MySQL.execute(string.Format("update object_data set Worldspace = '{0}',Classname = 'Land_DZE_LargeWoodDoor' where ObjectID = {1}",
-                        MySqlHelper.EscapeString(doorz.worldSpace.getString()), uData.oData[j].ObjectID));
+                        MySqlHelper.EscapeString(door.worldSpace.getString()), uData.oData[j].ObjectID));
                     j++;
                 }
             }
@@ -508,7 +503,7 @@ namespace ArmaMySQL
             int index = 1; //loop index
             float addzhold = 0;
 
-            List<string> oar = new List<string>(File.ReadAllLines("Header.SQF"));
+            List<string> sqf = new List<string>(File.ReadAllLines("Header.SQF"));
             List<string> doorlist = new List<string>();
 
             List<MissionEntry> groundEntry = readMission(path + @"\Ground\mission.sqf");
@@ -521,13 +516,13 @@ namespace ArmaMySQL
 
             foreach (MissionEntry Entry in groundEntry)
             {
-                oar.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
+                sqf.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
                 index++;
             }
 
             foreach (MissionEntry Entry in WASEntry)
             {
-                oar.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
+                sqf.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
                 index++;
             }
 
@@ -538,7 +533,7 @@ namespace ArmaMySQL
                 foreach (MissionEntry Entry in FloorEntry)
                 {
                     Entry.worldSpace.Z += addzhold;
-                    oar.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
+                    sqf.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
                     index++;
                 }
                 addzhold = 3.08f;
@@ -550,7 +545,7 @@ namespace ArmaMySQL
             foreach (MissionEntry Entry in LastFloorEntry)
             {
                 Entry.worldSpace.Z += addzhold;
-                oar.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
+                sqf.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
                 index++;
             }
 
@@ -558,7 +553,7 @@ namespace ArmaMySQL
             foreach (MissionEntry Entry in PentEntry)
             {
                 Entry.worldSpace.Z += addzhold;
-                oar.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
+                sqf.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
                 index++;
             }
 
@@ -566,10 +561,10 @@ namespace ArmaMySQL
             foreach (MissionEntry Entry in RoofEntry)
             {
                 Entry.worldSpace.Z += addzhold;
-                oar.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
+                sqf.AddRange(getS(Entry.className, Entry.worldSpace.Dir, Entry.worldSpace.X, Entry.worldSpace.Y, Entry.worldSpace.Z, index));
                 index++;
             }
-            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", oar.ToArray());
+            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", sqf.ToArray());
             File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\doors.sqf", doorlist.ToArray());
         }
 
@@ -580,24 +575,24 @@ namespace ArmaMySQL
         /// </summary>
         public void LowerInd()
         {
-            List<string> oar = new List<string>();
-            List<string> end = new List<string>(File.ReadAllLines("Header.biedi"));
+            List<string> sqf = new List<string>();
+            List<string> biedi = new List<string>(File.ReadAllLines("Header.biedi"));
             List<MissionEntry> flatEntry = this.readMission(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\industrial.Chernarus\ind.sqf");
 
             int i = 0;
             foreach (MissionEntry org in flatEntry) //loop according to class
             {
                 org.worldSpace.Z = 0;
-                oar.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, i));
-                end.AddRange(getB(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, i));
+                sqf.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, i));
+                biedi.AddRange(getB(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, i));
 
                 i++;
             }
 
 
 
-            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\ind.sqf", oar.ToArray());
-            File.WriteAllLines(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\TesterHeights.Chernarus\mission.biedi", end.ToArray());
+            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\ind.sqf", sqf.ToArray());
+            File.WriteAllLines(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\TesterHeights.Chernarus\mission.biedi", biedi.ToArray());
 
 
         }
@@ -612,26 +607,25 @@ namespace ArmaMySQL
         /// </summary>
         public void offsetLocation()
         {
-            List<string> oar = new List<string>();
-            oar = File.ReadAllLines("Header.SQF").ToList();
+            List<string> sqf = File.ReadAllLines("Header.SQF").ToList();
             string path = @"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf";
 
-            List<MissionEntry> structures = readMission(path);
+            List<MissionEntry> entries = readMission(path);
             int i = 0;
-            foreach (MissionEntry org in structures) //loop according to class
+            foreach (MissionEntry org in entries) //loop according to class
             {
                     org.worldSpace.X -= 2252.611f;
                     org.worldSpace.Y += 7598.765f;
-                    oar.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, i));
+                    sqf.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, i));
                 i++;
             }
-            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\offset.sqf", oar.ToArray());
+            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\offset.sqf", sqf.ToArray());
 
 
         }
 
         /// <summary>
-        /// begin holds the editor file and end holds the script here. Twelve passes over lstME add
+        /// Writes the editor file and the script together. Twelve passes over lstME add
         /// to Z in place: 29.6 on the first pass and 2.9 on each later pass. Pass k, counted from
         /// 0, therefore sits at the original Z plus 29.6 plus 2.9k, so pass 11 is raised by 61.5.
         /// The index starts at 101 and keeps counting across passes, so both files use the same
@@ -639,11 +633,9 @@ namespace ArmaMySQL
         /// </summary>
         public void ouPutBoth()
         {
-            List<string> begin = new List<string>();
-            begin = File.ReadAllLines("Header.biedi").ToList();
+            List<string> biedi = File.ReadAllLines("Header.biedi").ToList();
 
-            List<string> end = new List<string>();
-            end = File.ReadAllLines("Header.SQF").ToList();
+            List<string> sqf = File.ReadAllLines("Header.SQF").ToList();
 
             int index = 101;
             float z = 29.6f;
@@ -653,17 +645,17 @@ namespace ArmaMySQL
                 {
 
                     org.worldSpace.Z += z;
-                    end.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, index));
-                    begin.AddRange(getB(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, index));
+                    sqf.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, index));
+                    biedi.AddRange(getB(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, index));
                     index++;
                 }
                 z = 2.9f;
             }
 
-            begin.AddRange(File.ReadAllLines("Footer.biedi").ToList());
-            end.AddRange(File.ReadAllLines("Footer.SQF").ToList());
-            File.WriteAllLines(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\TesterHeights.Chernarus\mission.biedi", begin.ToArray());
-            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", end.ToArray());
+            biedi.AddRange(File.ReadAllLines("Footer.biedi"));
+            sqf.AddRange(File.ReadAllLines("Footer.SQF"));
+            File.WriteAllLines(@"C:\Users\Operator\Documents\ArmA 2 Other Profiles\Tester\missions\TesterHeights.Chernarus\mission.biedi", biedi.ToArray());
+            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", sqf.ToArray());
         }
 
         /// <summary>
@@ -673,8 +665,7 @@ namespace ArmaMySQL
         /// </summary>
         public void ouPutMission()
         {
-            List<string> oar = new List<string>();
-            oar = File.ReadAllLines("Header.SQF").ToList();
+            List<string> sqf = File.ReadAllLines("Header.SQF").ToList();
 
             int index = 0;
             float z = 0;
@@ -684,13 +675,13 @@ namespace ArmaMySQL
                 foreach (MissionEntry org in this.lstME) //loop according to class
                 {
                     org.worldSpace.Z += z;
-                    oar.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, index));
+                    sqf.AddRange(getS(org.className, org.worldSpace.Dir, org.worldSpace.X, org.worldSpace.Y, org.worldSpace.Z, index));
                     index++;
                 }
                 z = 3.18f;
             }
-            oar.AddRange(File.ReadAllLines("Footer.SQF").ToList());
-            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", oar.ToArray());
+            sqf.AddRange(File.ReadAllLines("Footer.SQF"));
+            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", sqf.ToArray());
         }
 
         /// <summary>
