@@ -134,19 +134,19 @@ namespace ArmaMySQL
             };
             int curr = 1;
             MySQL.UserData u = new MySQL.UserData("102408454", 356);
-            for (int i = 0; i < 8-7; i++)
+            for (int i = 0; i < 1; i++)
             {
                 basefloor[0].Z += 5.62f; basefloor[1].Z += 5.62f;
                 basestairs[0].Z += 5.9f; basestairs[1].Z += 5.63f;
 
-                u.oData[curr+0].Worldspace.Dir = basestairs[0].Dir;
-                u.oData[curr+0].Worldspace.X = basestairs[0].X;
-                u.oData[curr+0].Worldspace.Y = basestairs[0].Y;
-                u.oData[curr+0].Worldspace.Z = basestairs[0].Z;
-                u.oData[curr + 0].Classname = "WoodStairsSans_DZ";
+                u.oData[curr].Worldspace.Dir = basestairs[0].Dir;
+                u.oData[curr].Worldspace.X = basestairs[0].X;
+                u.oData[curr].Worldspace.Y = basestairs[0].Y;
+                u.oData[curr].Worldspace.Z = basestairs[0].Z;
+                u.oData[curr].Classname = "WoodStairsSans_DZ";
                 MySQL.execute(
                     string.Format("update object_data set Worldspace = '{1}',Classname = '{2}' where ObjectID = {0}",
-                    u.oData[curr+0].ObjectID, u.oData[curr+0].Worldspace.getString(), u.oData[curr+0].Classname));
+                    u.oData[curr].ObjectID, u.oData[curr].Worldspace.getString(), u.oData[curr].Classname));
 
                 u.oData[curr+1].Worldspace.Dir = basefloor[0].Dir;
                 u.oData[curr+1].Worldspace.X = basefloor[0].X;
@@ -215,11 +215,11 @@ namespace ArmaMySQL
             }
 
 
-            biedi.AddRange(File.ReadAllLines("Footer.biedi").ToList());
-            sqf.AddRange(File.ReadAllLines("Footer.SQF").ToList());
+            biedi.AddRange(File.ReadAllLines("Footer.biedi"));
+            sqf.AddRange(File.ReadAllLines("Footer.SQF"));
 
-            File.WriteAllLines(@"C:\Users\Player\Documents\ArmA 2 Other Profiles\Player\missions\wall test.Chernarus\mission.biedi", biedi.ToArray<string>());
-            File.WriteAllLines(@"C:\Users\Player\Documents\ArmA 2 Other Profiles\Player\missions\wall test.Chernarus\mission.sqf", sqf.ToArray<string>());
+            File.WriteAllLines(@"C:\Users\Player\Documents\ArmA 2 Other Profiles\Player\missions\wall test.Chernarus\mission.biedi", biedi.ToArray());
+            File.WriteAllLines(@"C:\Users\Player\Documents\ArmA 2 Other Profiles\Player\missions\wall test.Chernarus\mission.sqf", sqf.ToArray());
             Close();
         }
 
@@ -369,7 +369,7 @@ namespace ArmaMySQL
                 if (!l.Contains("setPos")) lst.Add(l);
             }
 
-            File.WriteAllLines(@"C:\Users\Player\Documents\ArmA 2 Other Profiles\Player\missions\SahraniTraders.smd_sahrani_A2\missiondel.sqf", lst.ToArray<string>());
+            File.WriteAllLines(@"C:\Users\Player\Documents\ArmA 2 Other Profiles\Player\missions\SahraniTraders.smd_sahrani_A2\missiondel.sqf", lst.ToArray());
         }
 
         private void buildWallsThenStairsAndFloors()
@@ -435,8 +435,8 @@ namespace ArmaMySQL
                 sstairs.Z += 5.73f;
                 sfloor.Z += 5.73f;
             }
-            lstSQF.AddRange(File.ReadAllLines("Footer.SQF").ToList());
-            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", lstSQF.ToArray<string>());
+            lstSQF.AddRange(File.ReadAllLines("Footer.SQF"));
+            File.WriteAllLines(@"C:\SteamLibrary\SteamApps\common\arma 2 operation arrowhead\Missions\wall test.Chernarus\mission.sqf", lstSQF.ToArray());
         }
 
         /// <summary>
