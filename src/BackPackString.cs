@@ -31,7 +31,7 @@ namespace ArmaMySQL
                 {
                     foreach (string s in cItms)
                     {
-                        bpList.Add(new BackPackEntry(s, Convert.ToInt32(cAmnts[j]), (byte)0));
+                        bpList.Add(new BackPackEntry(s, Convert.ToInt32(cAmnts[j]), 0));
                         j++;
                     }
                 }
@@ -45,7 +45,7 @@ namespace ArmaMySQL
                 {
                     foreach (string s in mItms)
                     {
-                        bpList.Add(new BackPackEntry(s, Convert.ToInt32(mAmnts[j]), (byte)1));
+                        bpList.Add(new BackPackEntry(s, Convert.ToInt32(mAmnts[j]), 1));
                         j++;
                     }
                 }

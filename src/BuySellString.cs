@@ -29,7 +29,7 @@ namespace ArmaMySQL
 
         public string GetString()
         {
-            return (string.Format("[{0},\"{1}\",{2}]",this.QTY,this.ClassName,this.Type));
+            return string.Format("[{0},\"{1}\",{2}]",this.QTY,this.ClassName,this.Type);
         }
 
         public string QTY { get; set; }

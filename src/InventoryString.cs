@@ -12,8 +12,8 @@ namespace ArmaMySQL
 
             try
             {
-                tools.AddRange((invStr.Substring(1, invStr.IndexOf(']')).TrimEnd(']').TrimStart('[')).Split(','));
-                mags.AddRange((invStr.Substring(invStr.IndexOf(']') + 2).TrimEnd(']').TrimEnd(']').TrimStart('[')).Split(','));
+                tools.AddRange(invStr.Substring(1, invStr.IndexOf(']')).TrimEnd(']').TrimStart('[').Split(','));
+                mags.AddRange(invStr.Substring(invStr.IndexOf(']') + 2).TrimEnd(']').TrimEnd(']').TrimStart('[').Split(','));
             }
             catch (Exception e)
             {

@@ -27,7 +27,7 @@ namespace ArmaMySQL
 
         public string GetString()
         {
-            return (string.Format("[\"{0}\",{1}]",this.ClassName,this.Type));
+            return string.Format("[\"{0}\",{1}]",this.ClassName,this.Type);
         }
 
         public string ClassName { get; set; }
