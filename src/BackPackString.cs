@@ -13,8 +13,6 @@ namespace ArmaMySQL
             bpList = new List<BackPackEntry>();
 
             invStr = invStr.Replace("\"", "");
-            string name = invStr.Substring(1, invStr.IndexOf(',') - 1);
-            string container = name.TrimStart('"').TrimEnd('"');
 
             string backpackItems = invStr.Substring(invStr.IndexOf('[', invStr.IndexOf(',')) + 2, invStr.IndexOf("]]") - invStr.IndexOf('[', invStr.IndexOf(',')) - 2);
             if (backpackItems == ",[")
