@@ -177,7 +177,7 @@ namespace ArmaMySQL
             int depth = s.Split('\\').Count() - 1;
             if (depth > 1)
             {
-                DisplayItem(tv);
+                DisplayItem();
 
                 ResizeForm(1);
             }
@@ -208,7 +208,7 @@ namespace ArmaMySQL
                         mnuCat.Show(p);
                         break;
                     case 2:
-                        DisplayItem(tv);
+                        DisplayItem();
                         mnuItem.Show(p);
                         break;
                     default:
@@ -262,7 +262,7 @@ namespace ArmaMySQL
 
         }
 
-        private void DisplayItem(TreeView tv)
+        private void DisplayItem()
         {
             Trader_Data t_d = getData();
 
